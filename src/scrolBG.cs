@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class scrolBG : MonoBehaviour
+{
+
+    Vector3 startPos;
+    public float speed = 1;
+
+
+
+    private void Start()
+    {
+
+        startPos = new Vector3(-13.5f, 1.724201f,0);
+
+    }
+
+    void Update()
+    {
+        // Uses fixedDeltaTime inside Update, so movement is per frame rather than per second.
+        transform.Translate(new Vector3(1,0,0) * speed * Time.fixedDeltaTime);
+        // Once past x 9.05 the sprite jumps back to the fixed start position, looping the
+        // background.
+        if (transform.position.x >= 9.05f)
+        {
+            transform.position = startPos;
+
+        }
+    }
+}
