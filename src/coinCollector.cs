@@ -1,7 +1,6 @@
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening.Plugins.Core.PathCore;
 
 /// <summary>
 /// Tracks the bonus meter: each touch of an "Upgrade" object adds money to the slider, half full

@@ -3,8 +3,6 @@ using UnityEngine.UI;
 using DG.Tweening;
 using UnityEngine.Events;
 using System;
-using UnityEngine.SceneManagement;
-using UnityEngine.Analytics;
 
 /// <summary>
 /// Scene-wide singleton that seeds first-run PlayerPrefs, builds the upgrade panel labels from

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Advertisements;
 
 /// <summary>
 /// Has no behaviour in its Start or Update.
