@@ -154,9 +154,9 @@ public class LifeBar : MonoBehaviour
     }
 
     /// <summary>
-    /// Animates the score up by value over 1 s, ignoring timeScale. The lambda writes score
-    /// directly, so any income added during the tween is overwritten by the tween's interpolated
-    /// value. flag set to true hides the "+value" popup.
+    /// Animates the score up by value over 1 s, ignoring timeScale. The lambda adds only the step
+    /// the tween has made, so income and purchases during the tween are kept. flag set to true
+    /// hides the "+value" popup.
     /// </summary>
     public void setScore(int value, bool flag = false)
     {
@@ -165,7 +165,8 @@ public class LifeBar : MonoBehaviour
             scoreAddText.SetActive(true);
         }
         scoreAddText.GetComponent<Text>().text = "+" + (value).ToString();
-        DOTween.To(() => score, st => score = st, score + value, 1).SetEase(Ease.Linear).OnUpdate(() =>
+        double added = 0;
+        DOTween.To(() => added, st => { score += st - added; added = st; }, value, 1).SetEase(Ease.Linear).OnUpdate(() =>
         {
             scoreText.text = valueToDollars(score);
 
@@ -790,7 +791,7 @@ public class LifeBar : MonoBehaviour
         ZalrefenSdk.Instance.showRewPriority();
     }
     /// <summary>
-    /// Formats seconds as MM:SS. Seconds are rounded, so 59.6 s shows as "00:60".
+    /// Formats seconds as MM:SS. Seconds are floored, so 59.6 s shows as "00:59".
     /// </summary>
     void timerInMin(float val, Text txt)
     {
@@ -800,7 +801,7 @@ public class LifeBar : MonoBehaviour
             minutes = 0;
         }
         float seconds = val % 60;
-        int intSeconds = Mathf.RoundToInt(seconds);
+        int intSeconds = (int)Mathf.Floor(seconds);
         if (minutes <= 9)
         {
             if (intSeconds > 9)
@@ -983,6 +984,9 @@ public class LifeBar : MonoBehaviour
             // to the saved distance speed.
             float test = PlayerPrefs.GetInt("levelBoostPrice") * 2.5f;
             PlayerPrefs.SetInt("levelBoostPrice", (int)test);
+            // The level step is cut by the percent the label showed, before it is raised.
+            lvlBar.fasterLvl();
+            earth.rotationInc();
             PlayerPrefs.SetFloat("lvlBoostText", PlayerPrefs.GetFloat("lvlBoostText") + 1f);
             dataAssigner.instance.lvlBoostText.text = "+" + PlayerPrefs.GetFloat("lvlBoostText") + "%";
             dataAssigner.instance.lvlBoostPriceText.text = "$" + dataAssigner.instance.CurrencyToString(PlayerPrefs.GetInt("levelBoostPrice"));
@@ -1156,6 +1160,8 @@ public class LifeBar : MonoBehaviour
         PlayerPrefs.SetInt("lvlUpCash", PlayerPrefs.GetInt("lvlUpCash") + PlayerPrefs.GetInt("lvlUpInc"));
         PlayerPrefs.SetInt("lvlUpInc", PlayerPrefs.GetInt("lvlUpInc") + 200);
         lvlBar.lvlCollectChanges();
+        weatherChange();
+        StartCoroutine(rateUsCheck(1f));
         if (PlayerPrefs.GetInt("levelNo") <= 20)
         {
             investmentTimer = 0;
@@ -1172,6 +1178,8 @@ public class LifeBar : MonoBehaviour
         PlayerPrefs.SetInt("lvlUpCash", PlayerPrefs.GetInt("lvlUpCash") + PlayerPrefs.GetInt("lvlUpInc"));
         PlayerPrefs.SetInt("lvlUpInc", PlayerPrefs.GetInt("lvlUpInc") + 200);
         lvlBar.lvlCollectChanges();
+        weatherChange();
+        StartCoroutine(rateUsCheck(1f));
         if (PlayerPrefs.GetInt("levelNo") <= 20)
         {
             investmentTimer = 0;

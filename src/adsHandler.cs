@@ -32,7 +32,8 @@ public class adsHandler : MonoBehaviour
 
 
     /// <summary>
-    /// Flags are checked in priority order; only the first true one is rewarded.
+    /// Flags are checked in priority order; only the first true one is rewarded, and its flag is
+    /// cleared so the next ad goes where it is asked for.
     /// </summary>
     public void reward()
     {
@@ -48,10 +49,12 @@ public class adsHandler : MonoBehaviour
 
             if (dataAssigner.instance.isBonusX2 == true)
             {
+                dataAssigner.instance.isBonusX2 = false;
                 bonusReward.Bonus2XPressed();
             }
             else if (dataAssigner.instance.isLevelUpX2 == true)
             {
+                dataAssigner.instance.isLevelUpX2 = false;
 
 
                 if (LifeBar.instance != null)
@@ -63,6 +66,7 @@ public class adsHandler : MonoBehaviour
             }
             else if (dataAssigner.instance.isOfflineX2 == true)
             {
+                dataAssigner.instance.isOfflineX2 = false;
 
 
                 offlineReward.collect2Xoffline();
@@ -91,4 +95,19 @@ public class adsHandler : MonoBehaviour
     }
 
 
+    public void isBonusX2VidPressed()
+    {
+        dataAssigner.instance.isBonusX2 = true;
+        ZalrefenSdk.Instance.showRewPriority();
+    }
+    public void isLevelUpX2VidPressed()
+    {
+        dataAssigner.instance.isLevelUpX2 = true;
+        ZalrefenSdk.Instance.showRewPriority();
+    }
+    public void isOfflineX2VidPressed()
+    {
+        dataAssigner.instance.isOfflineX2 = true;
+        ZalrefenSdk.Instance.showRewPriority();
+    }
 }

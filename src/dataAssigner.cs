@@ -428,16 +428,16 @@ public class dataAssigner : MonoBehaviour
     }
 
     /// <summary>
-    /// Eras repeat in a 20-level cycle of about five levels each: remainder 0-5 -&gt; era 0, 6-10
+    /// Eras repeat in a 20-level cycle of about five levels each: remainder 1-5 -&gt; era 0, 6-10
     /// -&gt; era 1, 11-15 -&gt; era 2, 16-19 -&gt; era 3. A remainder of 0 (levels 20, 40, ...)
-    /// falls into era 0 here.
+    /// falls into era 3, as in the other era rules.
     /// </summary>
     private void erasOnOff()
     {
         int lvlNo = PlayerPrefs.GetInt("levelNo");
         // Era 0 only toggles objects; the character keeps its scene-assigned sprites, so no
         // char1Sprites copy happens.
-        if (lvlNo % 20 <= 5)
+        if (lvlNo % 20 <= 5 && lvlNo % 20 >= 1)
         {
 
             eras[0].gameObject.SetActive(true);
@@ -488,7 +488,7 @@ public class dataAssigner : MonoBehaviour
                 char1SpritesRend[i].sprite = char3Sprites[i];
             }
         }
-        else if (lvlNo % 20 > 15 && lvlNo % 20 <= 20)
+        else if (lvlNo % 20 > 15 || lvlNo % 20 == 0)
         {
             eras[0].gameObject.SetActive(false);
             eras[1].gameObject.SetActive(false);
@@ -541,8 +541,7 @@ public class dataAssigner : MonoBehaviour
         else
             bonusActive();
 
-        // This era check differs from erasOnOff: a remainder of 0 is handled here by the era 3
-        // branch instead of era 0.
+        // As in erasOnOff, a remainder of 0 is handled by the era 3 branch.
         if (lvlNo % 20 <= 5 && lvlNo % 20 >= 1)
         {
             if (counterEra == 1)

@@ -189,6 +189,7 @@ public class levelBar : MonoBehaviour
             PlayerPrefs.SetInt("levelNo", (PlayerPrefs.GetInt("levelNo") + 1));
             LevelNo = PlayerPrefs.GetInt("levelNo");
             levelText.text = LevelNo.ToString();
+            lvlUpChanges();
             if (LifeBar.instance.isTutorial && LifeBar.instance.tutScrol.getOrderFlag() == 5)
             {
                 LifeBar.instance.tutScrol.setNextTutorial();
