@@ -1,0 +1,76 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+public class AdTests : GameTest
+{
+    [Fact]
+    public void BoostsByAdAddMoneyAndMetresWhileTheirTimersRun()
+    {
+        Play(() =>
+        {
+            PlayerPrefs.SetInt("levelNo", 2);
+            PlayerPrefs.SetFloat("distanceSpeed", 1f);
+        });
+        double score = Score;
+        int distance = PlayerPrefs.GetInt("Distance");
+        Wait(1f);
+        double idle = Score - score;
+        Assert.Equal(25, PlayerPrefs.GetInt("Distance") - distance);
+
+        Click("x2Boost");
+        Assert.True(Shown("x2Active"));
+        score = Score;
+        distance = PlayerPrefs.GetInt("Distance");
+        Wait(1f);
+        Assert.Equal(0f, Fill("x3BoostFill"));
+        Assert.Equal("29s", Label("x2BoostTimer"));
+        // One more a step, and a metre more for each metre.
+        Assert.InRange(Score - score - idle, 40, 65);
+        Assert.Equal(50, PlayerPrefs.GetInt("Distance") - distance);
+        Wait(29.1f);
+        Assert.Equal("30Sec", Label("x2BoostTimer"));
+        Assert.False(Shown("x2Active"));
+        Assert.Equal(1f, Fill("x3BoostFill"));
+
+        Click("x3Boost");
+        score = Score;
+        distance = PlayerPrefs.GetInt("Distance");
+        Wait(1f);
+        Assert.Equal("59s", Label("x3BoostTimer"));
+        Assert.InRange(Score - score - idle, 85, 115);
+        Assert.Equal(75, PlayerPrefs.GetInt("Distance") - distance);
+        Wait(59.1f);
+        Assert.Equal("1Min", Label("x3BoostTimer"));
+        Assert.False(Shown("x3Active"));
+    }
+
+    void AwayFor(double seconds) => Restart(() =>
+        PlayerPrefs.SetString("appCloseTime", (DateTime.Now.Ticks - (long)(seconds * TimeSpan.TicksPerSecond)).ToString()));
+
+    [Fact]
+    public void ARestartAfterTimeAwayOffersHalfAMoneyASecond()
+    {
+        Play();
+        AwayFor(100);
+        Wait(0.1f);
+        Assert.True(Shown("offlinePanel"));
+        Assert.Equal("$50", Label("offlineCash"));
+        double score = Score;
+        Click("offlineCollect");
+        Assert.False(Shown("offlinePanel"));
+        Wait(1.1f);
+        Assert.InRange(Score - score, 50, 50 + 150);
+
+        AwayFor(100);
+        Wait(0.1f);
+        score = Score;
+        Click("offlineX2");
+        Wait(1.1f);
+        Assert.InRange(Score - score, 100, 100 + 150);
+
+        AwayFor(30);
+        Wait(0.5f);
+        Assert.False(Shown("offlinePanel"));
+    }
+}
