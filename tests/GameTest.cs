@@ -53,6 +53,14 @@ public abstract class GameTest : IDisposable
 
     protected static void Click(string name) => Assert.Null(Program.Click(name));
 
+    /// <summary>Waits for the level bar to fill, then clicks the level-up button.</summary>
+    protected static void LevelUp()
+    {
+        Slider level = GameObject.Find("levelSlider").GetComponent<Slider>();
+        WaitUntil(() => level.value == level.maxValue, 5f);
+        Click("levelUp");
+    }
+
     protected static void Tap(string name) => Assert.Null(Program.Tap(name));
 
     protected static GameObject Find(string name) => GameObject.Find(name);

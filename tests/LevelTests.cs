@@ -16,12 +16,6 @@ public class LevelTests : GameTest
         PlayerPrefs.SetFloat("levelFill", 198f);
     });
 
-    void LevelUp()
-    {
-        WaitUntil(() => LevelSlider.value == LevelSlider.maxValue, 5f);
-        Click("levelUp");
-    }
-
     [Fact]
     public void AFullSliderLightsTheButtonThatRaisesTheLevelAndPays()
     {

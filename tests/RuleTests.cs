@@ -88,9 +88,7 @@ public class RuleTests : GameTest
     public void EachRewardedAdGoesToTheRewardAskedFor()
     {
         Play(() => PlayerPrefs.SetFloat("levelFill", 199f));
-        Slider level = Find("levelSlider").GetComponent<Slider>();
-        WaitUntil(() => level.value == level.maxValue, 5f);
-        Click("levelUp");
+        LevelUp();
         Click("levelUpX2");
         int cash = PlayerPrefs.GetInt("lvlUpCash");
         Click("x2Boost");

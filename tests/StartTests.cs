@@ -9,6 +9,7 @@ public class StartTests : GameTest
         FirstStart();
         Wait(2f);
         Assert.True(Shown("welcome"));
+        Assert.False(Shown("offlinePanel"));
         Assert.Equal(0, Score);
         Assert.Equal("$169", Label("proteinPrice"));
         Assert.Equal("$100", Label("energyPrice"));

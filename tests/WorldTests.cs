@@ -127,6 +127,18 @@ public class SceneryTests : GameTest
     }
 
     [Fact]
+    public void TheLevelUpPanelsCoinsFlyToTheScore()
+    {
+        Play(() => PlayerPrefs.SetFloat("levelFill", 199f));
+        LevelUp();
+        Image coin = Find("levelUpCoin3").GetComponent<Image>();
+        WaitUntil(() => !coin.enabled, 2f);
+        Assert.InRange((coin.transform.position - Find("ScoreIcon").transform.position).magnitude, 0f, 0.01f);
+        Assert.False(Data.coinsParticle.isPlaying);
+        WaitUntil(() => Data.coinsParticle.isPlaying, 1.5f);
+    }
+
+    [Fact]
     public void TheBackgroundsScrollAndLoop()
     {
         Play();

@@ -58,17 +58,16 @@ namespace UnityEngine
     public class AnimationClip : Object
     {
         public float length;
-        public bool isLooping;
     }
 
-    /// <summary>The legacy Animation: it plays its clip for the clip's length, or until Stop when the clip loops or there is none.</summary>
+    /// <summary>The legacy Animation: it plays its clip for the clip's length; with no clip it loops until Stop.</summary>
     public class Animation : Behaviour
     {
         public AnimationClip clip;
         bool playing;
         float startTime;
 
-        public bool isPlaying => playing && (clip == null || clip.isLooping || Time.time - startTime < clip.length);
+        public bool isPlaying => playing && (clip == null || Time.time - startTime < clip.length);
 
         /// <summary>Starts the clip; one already playing goes on from where it is.</summary>
         public void Play()
