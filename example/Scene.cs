@@ -48,7 +48,7 @@ public static class Scene
         levelBar level = Make("level", canvas, 0f, 650f).AddComponent<levelBar>();
 
         life.scoreText = scoreText;
-        life.distanceText = Label("distance", canvas, "0M", 200f, 600f);
+        life.distanceText = Label("distance", canvas, "", 200f, 600f);
         life.scoreAddText = Label("scoreAdd", canvas, "", -200f, 550f).gameObject;
         life.scoreAddText.AddComponent<offItems>().timeToOff = 1f;
         life.scoreAddText.AddComponent<popUpGreen>().onObj = life.scoreAddText;

@@ -60,7 +60,7 @@ public class StartTests : GameTest
         Restart();
         Assert.InRange(Score, score, score + 20);
         // The label shows the distance again with the next metre.
-        WaitUntil(() => Label("distance") != "0M", 2f);
+        WaitUntil(() => Label("distance") != "", 2f);
         Assert.Equal(distance + 1 + "M", Label("distance"));
         Assert.Equal("$225", Label("proteinPrice"));
         Assert.Equal(life, Fill("life"), 2);
