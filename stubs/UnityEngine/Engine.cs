@@ -46,7 +46,7 @@ namespace UnityEngine
         /// <summary>Unloads the scene: every object is destroyed and the clock goes back to 0.</summary>
         public static void Reset()
         {
-            foreach (Transform root in roots.ToArray()) root.gameObject.MarkDestroyed();
+            foreach (Transform root in roots) root.gameObject.MarkDestroyed();
             roots.Clear();
             components.Clear();
             invokes.Clear();
@@ -67,7 +67,7 @@ namespace UnityEngine
                 Send(b, "Start");
             }
             Each("FixedUpdate");
-            foreach (Component c in components.ToArray())
+            foreach (Component c in components)
                 if (c is Rigidbody2D body && body.gameObject.activeInHierarchy)
                     body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
             Triggers();
