@@ -1072,7 +1072,7 @@ public class LifeBar : MonoBehaviour
             score = score - PlayerPrefs.GetInt("elementsPrice");
             // The price grows to 3.5 times. ElementTimerLimit goes down by 1 per purchase and does
             // not drop below 10.
-            PlayerPrefs.SetInt("elementsPrice", (int)(PlayerPrefs.GetInt("elementsPrice") * 350 / 100f));
+            PlayerPrefs.SetInt("elementsPrice", (int)(PlayerPrefs.GetInt("elementsPrice") * 3.5f));
             PlayerPrefs.SetFloat("elementsText", PlayerPrefs.GetFloat("elementsText") + 1f);
             if (PlayerPrefs.GetFloat("ElementTimerLimit") > 10)
             {

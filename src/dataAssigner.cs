@@ -430,14 +430,14 @@ public class dataAssigner : MonoBehaviour
     /// <summary>
     /// Eras repeat in a 20-level cycle of about five levels each: remainder 1-5 -&gt; era 0, 6-10
     /// -&gt; era 1, 11-15 -&gt; era 2, 16-19 -&gt; era 3. A remainder of 0 (levels 20, 40, ...)
-    /// falls into era 3, as in the other era rules.
+    /// falls into era 3: the era 0 check takes it too, but the era 3 branch after it overrides it.
     /// </summary>
     private void erasOnOff()
     {
         int lvlNo = PlayerPrefs.GetInt("levelNo");
         // Era 0 only toggles objects; the character keeps its scene-assigned sprites, so no
         // char1Sprites copy happens.
-        if (lvlNo % 20 <= 5 && lvlNo % 20 >= 1)
+        if (lvlNo % 20 <= 5)
         {
 
             eras[0].gameObject.SetActive(true);

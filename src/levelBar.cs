@@ -34,6 +34,7 @@ public class levelBar : MonoBehaviour
         PPB.Change_Background_Effect();
         change_Skybox();
         getValues();
+        lvlUpChanges();
     }
     void getValues()
     {
@@ -162,7 +163,7 @@ public class levelBar : MonoBehaviour
             dataAssigner.instance.writenAges[3].SetActive(false);
             dataAssigner.instance.writenAges[0].SetActive(true);
             dataAssigner.instance.eras[0].gameObject.SetActive(true);
-            dataAssigner.instance.eras[3].GetComponent<spriteFadeEraStart>().fadeOut(0.01f);
+            dataAssigner.instance.eras[0].GetComponent<spriteFadeEraStart>().fadeOut(0.01f);
             dataAssigner.instance.earthForElements = dataAssigner.instance.eras[0];
         }
     }

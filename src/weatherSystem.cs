@@ -31,8 +31,8 @@ public  class weatherSystem : MonoBehaviour
 
     private void Start()
     {
-
-
+        fadeSky1Inst();
+        fade();
     }
 
 

@@ -91,8 +91,11 @@ public class LevelTests : GameTest
         Assert.Equal(1f, Data.grounds[1].color.a);
         Assert.Equal(1f, Find("skyBox1Layer2").GetComponent<SpriteRenderer>().color.a);
 
+        // A start on an evening or night level shows its sun, sky layers and grounds.
         PlayerPrefs.SetFloat("levelFill", 298f);
         Restart();
+        Assert.True(Shown("sunEvening"));
+        Assert.Equal(1f, Find("skyBox1Layer2").GetComponent<SpriteRenderer>().color.a, 3);
         LevelUp();
         Click("levelUpCollect");
         Wait(1.1f);
@@ -102,5 +105,24 @@ public class LevelTests : GameTest
         Assert.Equal("Night", Object.FindObjectOfType<PostProcessingBehaviour>().profile.name);
         Assert.True(Find("snow").GetComponent<ParticleSystem>().isPlaying);
         Assert.Equal(1f, Data.grounds[2].color.a);
+        Restart();
+        Wait(1f);
+        Assert.Equal(1f, Find("skyBox1Layer3").GetComponent<SpriteRenderer>().color.a);
+        Assert.Equal(1f, Data.grounds[2].color.a);
+    }
+
+    [Fact]
+    public void Level21CrossesFromTheFourthEraBackToTheFirst()
+    {
+        OnLevel(20);
+        LevelUp();
+        Click("levelUpCollect");
+        WaitUntil(() => Shown("tapToContinue"), 3.2f);
+        Click("tapToContinue");
+        Assert.True(Shown("age1"));
+        Wait(0.5f);
+        // The old era's scenery fades out over the second while the new one fades in.
+        Assert.InRange(Data.eras[3].GetChild(3).GetChild(0).GetComponent<SpriteRenderer>().color.a, 0.2f, 0.8f);
+        Assert.InRange(Data.eras[0].GetChild(3).GetChild(0).GetComponent<SpriteRenderer>().color.a, 0.2f, 0.8f);
     }
 }

@@ -137,13 +137,15 @@ public class UpgradeTests : GameTest
     {
         Play(() =>
         {
-            Money(1000);
+            // A price that overflows an int when taken 350 times.
+            PlayerPrefs.SetInt("elementsPrice", 20102816);
+            Money(30000000);
             PlayerPrefs.SetFloat("ElementTimerLimit", 11f);
             PlayerPrefs.SetFloat("beatText", 90f);
             PlayerPrefs.SetFloat("fillValueLife", 0.6f);
         });
         Click("elements");
-        Assert.Equal("$2.80K", Label("elementsPrice"));
+        Assert.Equal("$70.4M", Label("elementsPrice"));
         Assert.Equal("+2%", Label("elementsLabel"));
         Assert.Equal(10f, PlayerPrefs.GetFloat("ElementTimerLimit"));
 
