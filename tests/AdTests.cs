@@ -48,26 +48,33 @@ public class AdTests : GameTest
     void AwayFor(double seconds) => Restart(() =>
         PlayerPrefs.SetString("appCloseTime", (DateTime.Now.Ticks - (long)(seconds * TimeSpan.TicksPerSecond)).ToString()));
 
+    /// <summary>What the click pays, less the income of the second before it.</summary>
+    static double Paid(string button)
+    {
+        double score = Score;
+        Wait(1.1f);
+        double idle = Score - score;
+        score = Score;
+        Click(button);
+        Wait(1.1f);
+        return Score - score - idle;
+    }
+
     [Fact]
     public void ARestartAfterTimeAwayOffersHalfAMoneyASecond()
     {
-        Play();
+        // Below half a fill the income is flat.
+        Play(() => PlayerPrefs.SetFloat("fillValueLife", 0.4f));
         AwayFor(100);
         Wait(0.1f);
         Assert.True(Shown("offlinePanel"));
         Assert.Equal("$50", Label("offlineCash"));
-        double score = Score;
-        Click("offlineCollect");
+        Assert.Equal(50, Paid("offlineCollect"), 3);
         Assert.False(Shown("offlinePanel"));
-        Wait(1.1f);
-        Assert.InRange(Score - score, 50, 50 + 150);
 
         AwayFor(100);
         Wait(0.1f);
-        score = Score;
-        Click("offlineX2");
-        Wait(1.1f);
-        Assert.InRange(Score - score, 100, 100 + 150);
+        Assert.Equal(100, Paid("offlineX2"), 3);
 
         AwayFor(30);
         Wait(0.5f);

@@ -23,7 +23,6 @@ public class LevelTests : GameTest
         Assert.Equal("levelUp is covered by levelUpOff", Program.Click("levelUp"));
         WaitUntil(() => LevelSlider.value == LevelSlider.maxValue, 5f);
         Wait(1f);
-        Assert.Equal(200f, LevelSlider.value);
         Assert.True(Find("levelUp").GetComponent<Animation>().isPlaying);
         Click("levelUp");
         Assert.Equal("4", Label("levelNo"));

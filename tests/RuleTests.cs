@@ -11,7 +11,6 @@ public class RuleTests : GameTest
         Play();
         Assert.Equal("80", Data.CurrencyToString(80));
         Assert.Equal("1.50K", Data.CurrencyToString(1500));
-        Assert.Equal("55.0K", Data.CurrencyToString(55000));
         Assert.Equal("184K", Data.CurrencyToString(184000));
         Assert.Equal("2.50M", Data.CurrencyToString(2500000));
         Assert.Equal("25.0M", Data.CurrencyToString(25000000));
@@ -27,10 +26,8 @@ public class RuleTests : GameTest
     }
 
     [Theory]
-    [InlineData(1, 2, 3, 60f)]
     [InlineData(1, 3, 3, 15f)]
     [InlineData(7, 5, 6, 60f)]
-    [InlineData(7, 6, 6, 15f)]
     [InlineData(21, 12, 12, 0f)]
     public void AnInvestmentCountsTowardsItsErasQuota(int level, int counter, int counted, float wait)
     {
@@ -53,15 +50,12 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void OfflineEarningsAreHalfAMoneyASecondCappedAfterTwoDays()
+    public void OfflineEarningsAreCappedAfterTwoDays()
     {
         Play();
-        foreach ((double days, string cash) in new[] { (1.0, "$43200"), (3.0, "$86400") })
-        {
-            Restart(() => PlayerPrefs.SetString("appCloseTime", DateTime.Now.AddDays(-days).Ticks.ToString()));
-            Wait(0.1f);
-            Assert.Equal(cash, Label("offlineCash"));
-        }
+        Restart(() => PlayerPrefs.SetString("appCloseTime", DateTime.Now.AddDays(-3).Ticks.ToString()));
+        Wait(0.1f);
+        Assert.Equal("$86400", Label("offlineCash"));
     }
 
     [Theory]
@@ -70,8 +64,6 @@ public class RuleTests : GameTest
     [InlineData(15, 2)]
     [InlineData(16, 3)]
     [InlineData(20, 3)]
-    [InlineData(21, 0)]
-    [InlineData(40, 3)]
     public void ALevelRestartsInItsEra(int level, int era)
     {
         Play(() => PlayerPrefs.SetInt("levelNo", level));

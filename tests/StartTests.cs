@@ -39,7 +39,7 @@ public class StartTests : GameTest
         Wait(1f);
         // fillMul 3 at a fill near 0.9, 50 steps a second.
         Assert.InRange(Score - before, 120, 136);
-        Assert.InRange(Fill("life"), 0.8f, 0.9f);
+        Assert.InRange(Fill("life"), 0.88f, 0.885f);
         Assert.True(Object.FindObjectOfType<levelBar>().lvlSlider.value > 0);
         Assert.EndsWith("M", Label("distance"));
 
@@ -50,7 +50,13 @@ public class StartTests : GameTest
     [Fact]
     public void QuitAndRestartKeepsTheProgress()
     {
-        Play(() => Money(1000));
+        Play(() =>
+        {
+            Money(1000);
+            PlayerPrefs.SetFloat("levelFill", 199f);
+        });
+        LevelUp();
+        Click("levelUpCollect");
         Click("protein");
         Wait(30f);
         double score = Score;
@@ -59,11 +65,11 @@ public class StartTests : GameTest
 
         Restart();
         Assert.InRange(Score, score, score + 20);
+        Assert.Equal(life, Fill("life"), 2);
         // The label shows the distance again with the next metre.
         WaitUntil(() => Label("distance") != "", 2f);
         Assert.Equal(distance + 1 + "M", Label("distance"));
         Assert.Equal("$225", Label("proteinPrice"));
-        Assert.Equal(life, Fill("life"), 2);
-        Assert.Equal("1", Label("levelNo"));
+        Assert.Equal("2", Label("levelNo"));
     }
 }

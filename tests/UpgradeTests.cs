@@ -149,17 +149,22 @@ public class UpgradeTests : GameTest
         Assert.Equal("+2%", Label("elementsLabel"));
         Assert.Equal(10f, PlayerPrefs.GetFloat("ElementTimerLimit"));
 
-        // The first item comes after the old interval, and rides the planet to the runner.
-        WaitUntil(() => Data.earthForElements.childCount > 7, 11f);
-        Transform item = Data.earthForElements.GetChild(7);
-        bool water = item.CompareTag("Water");
-        WaitUntil(() => item == null, 8f);
-        Assert.True(Find("heal").GetComponent<ParticleSystem>().isPlaying);
-        // Water brings the heart rate back; food starts a protein run.
-        float fill = Fill("life");
-        Wait(1f);
-        if (water) Assert.Equal("72", Label("heartRate"));
-        else Assert.True(Fill("life") > fill);
+        // Water or food at random rides the planet to the runner, until both have come. Water brings
+        // the heart rate back; food starts a protein run.
+        bool[] seen = new bool[2];
+        while (!seen[0] || !seen[1])
+        {
+            WaitUntil(() => Data.earthForElements.childCount > 7, 11f);
+            Transform item = Data.earthForElements.GetChild(7);
+            bool water = item.CompareTag("Water");
+            WaitUntil(() => item == null, 8f);
+            Assert.True(Find("heal").GetComponent<ParticleSystem>().isPlaying);
+            float fill = Fill("life");
+            Wait(1f);
+            if (water) Assert.Equal("72", Label("heartRate"));
+            else Assert.True(Fill("life") > fill);
+            seen[water ? 0 : 1] = true;
+        }
     }
 
     [Fact]
@@ -173,10 +178,9 @@ public class UpgradeTests : GameTest
         Assert.True(Shown("era1Building1"));
         Assert.True(Shown("bonusButton"));
 
-        double score = Score;
         Wait(30f);
         Assert.Equal(0f, Fill("investmentFill"));
-        score = Score;
+        double score = Score;
         Click("investment");
         Assert.Equal(score, Score);
         Wait(31f);

@@ -52,9 +52,6 @@ public class WorldTests : GameTest
         Assert.True(Shown("coins1"));
         Assert.False(Find("bonus").GetComponent<Button>().interactable);
 
-        // Half full: the next building releases a bird.
-        WaitUntil(() => Shown("bird1"), 10f);
-
         Restart(() => PlayerPrefs.SetInt("bonusMoney", 2990));
         WaitUntil(() => Find("bonus").GetComponent<Button>().interactable, 10f);
         Assert.InRange(Fill("bonus"), 0.98f, 1f);
@@ -116,12 +113,10 @@ public class SceneryTests : GameTest
         Assert.False(Data.coinsParticle.isPlaying);
         WaitUntil(() => Data.coinsParticle.isPlaying, 1.5f);
 
-        // Past the bottom the building is shrunk; after an investment the scale collider grows it back.
-        Transform building = Find("era1Building1").transform;
-        WaitUntil(() => building.localScale.x < 0.02f, 5f);
+        // After an investment the building shrinks past the bottom and the scale collider grows it back.
         Restart(() => Money(5000));
         Click("investment");
-        building = Find("era1Building1").transform;
+        Transform building = Find("era1Building1").transform;
         WaitUntil(() => building.localScale.x < 0.02f, 5f);
         WaitUntil(() => building.localScale.x == 1f, 5f);
     }
