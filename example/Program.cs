@@ -9,6 +9,8 @@ using UnityEngine.UI;
 
 public static class Program
 {
+    static bool paused;
+
     public static void Main(string[] args)
     {
         Start(args.Length > 0 ? args[0] : "prefs.json");
@@ -20,12 +22,13 @@ public static class Program
         Quit();
     }
 
-    /// <summary>Starts the game on a device set to en-US, with the prefs of that file.</summary>
+    /// <summary>Starts the game on a device set to en-US, with the prefs of that file, and runs its first frame.</summary>
     public static void Start(string prefsFile)
     {
         CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
         PlayerPrefs.Load(prefsFile);
         Scene.Build();
+        Engine.Frame();
     }
 
     /// <summary>The app goes to the background and is closed; Unity saves the prefs then.</summary>
@@ -51,10 +54,9 @@ public static class Program
             case "tap": return Lines(Tap(argument));
             case "show": return Show();
             case "pause":
-                Engine.Pause(true);
-                return new string[0];
             case "resume":
-                Engine.Pause(false);
+                paused = command == "pause";
+                Engine.Pause(paused);
                 return new string[0];
         }
         return new[] { "unknown command: " + line.Trim() };
@@ -62,13 +64,18 @@ public static class Program
 
     static string[] Lines(string output) => output == null ? new string[0] : new[] { output };
 
+    /// <summary>Runs the frames of that time; in the background none run.</summary>
     public static void Wait(float seconds)
     {
+        if (paused) return;
         int frames = Mathf.RoundToInt(seconds / Time.deltaTime);
         for (int i = 0; i < frames; i++) Engine.Frame();
     }
 
-    /// <summary>Clicks the button of that name, as a finger does: an inactive, non-interactable or covered button takes no click.</summary>
+    /// <summary>
+    /// Clicks the button of that name, as a finger does: an inactive, non-interactable or covered button takes no click.
+    /// The click lands inside a frame, which runs on to its LateUpdate.
+    /// </summary>
     public static string Click(string name)
     {
         GameObject go = GameObject.Find(name);
@@ -81,6 +88,7 @@ public static class Program
         }
         if (!button.interactable) return name + " is not interactable";
         button.onClick.Invoke();
+        Engine.Frame();
         return null;
     }
 

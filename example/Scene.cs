@@ -51,7 +51,7 @@ public static class Scene
         life.distanceText = Label("distance", canvas, "", 200f, 600f);
         life.scoreAddText = Label("scoreAdd", canvas, "", -200f, 550f).gameObject;
         life.scoreAddText.AddComponent<offItems>().timeToOff = 1f;
-        life.scoreAddText.AddComponent<popUpGreen>().onObj = life.scoreAddText;
+        life.scoreAddText.AddComponent<popUpGreen>();
         life.scoreAddText.SetActive(false);
         life.weather = weather;
         life.lvlBar = level;
@@ -79,7 +79,6 @@ public static class Scene
         level.Level_background_effects = new[] { Art<PostProcessingProfile>("Noon"), Art<PostProcessingProfile>("Evening"), Art<PostProcessingProfile>("Night") };
         level.skyBoxes = new[] { Art<Material>("SkyNoon"), Art<Material>("SkyEvening"), Art<Material>("SkyNight") };
         Transform sky = Make("Sky", world).transform;
-        weather.skyQuad = Make("skyQuad", sky);
         weather.skyBox1 = SkyBox("skyBox1", sky);
         weather.skyBox2 = SkyBox("skyBox2", sky);
         level.sun = SpriteAt("sun", sky, -5f, 2f).transform;
@@ -107,8 +106,6 @@ public static class Scene
         river.AddComponent<Renderer>().material = Art<Material>("RiverWater");
         river.AddComponent<WaterFlow>();
         data.grounds = new[] { SpriteAt("ground1", world, 0f, -1f), SpriteAt("ground2", world, 0f, -1f, 0f), SpriteAt("ground3", world, 0f, -1f, 0f) };
-        weather.img1 = data.grounds[0];
-        weather.img2 = data.grounds[1];
 
         // The planet turns with the four eras on it; each era holds its three investment buildings and four sprite groups.
         EarthRotation earth = Make("Planet", world, 0f, -PlanetRadius).AddComponent<EarthRotation>();
@@ -153,10 +150,8 @@ public static class Scene
         Make("runParticles", runner.transform).AddComponent<ParticleSystem>();
         elementsCollect collect = runner.AddComponent<elementsCollect>();
         collect.healParticle = Make("heal", runner.transform).AddComponent<ParticleSystem>();
-        collect.earth = earth.transform;
         collect.insPoint1 = Make("spawn1", world, AroundPlanet(-40f)).transform;
         collect.insPoint1.gameObject.AddComponent<elementsRotation>();
-        collect.insPoint2 = Make("spawn2", world, AroundPlanet(-60f)).transform;
         collect.elements = new[] { Item("water", "Water", prefabs), Item("food", "Food", prefabs) };
         data.char1Sprites = Arts("char1_", 12);
         data.char2Sprites = Arts("char2_", 12);
@@ -171,15 +166,16 @@ public static class Scene
         }
 
         // The triggers that the buildings pass as the planet turns: the bonus collector, the one that
-        // shrinks them out of sight and the one that grows them back after an investment.
+        // grows them back after an investment and, on only while that one is, the one that shrinks
+        // them out of sight, at its own place on the rim.
         coinCollector collector = Make("collector", world, AroundPlanet(30f)).AddComponent<coinCollector>();
         Trigger(collector.gameObject);
-        GameObject shrink = Make("shrinkCollider", world, AroundPlanet(180f));
-        Trigger(shrink);
-        shrink.AddComponent<spriteMove>().target = earth.transform;
         data.scaleCollider = Make("scaleCollider", world, AroundPlanet(270f));
         Trigger(data.scaleCollider);
         data.scaleCollider.AddComponent<dwonCollider>();
+        GameObject shrink = Make("shrinkCollider", data.scaleCollider.transform, OnRim(180f) - OnRim(270f));
+        Trigger(shrink);
+        shrink.AddComponent<spriteMove>();
         data.scaleCollider.SetActive(false);
         adsHandler.bonusReward = collector;
 
@@ -215,7 +211,7 @@ public static class Scene
         data.birdInsPrefab1 = Bird("bird2", world, 2f);
         GameObject textMesh = Make("textMesh", world);
         textMesh.tag = "TextMesh";
-        textMesh.AddComponent<animateTxt>().txtParrent = textMesh;
+        textMesh.AddComponent<animateTxt>();
         Make("text", textMesh.transform).AddComponent<TextMeshPro>();
         data.txtMeshPrefab = Make("floatingText", prefabs);
         data.txtMeshPrefab.AddComponent<TextMeshPro>();
@@ -237,6 +233,8 @@ public static class Scene
         Make("bonusParticles", data.bonusBtn.transform).AddComponent<ParticleSystem>();
         Image bonusFill = Filled("bonus", data.bonusBtn.transform);
         Button bonus = bonusFill.gameObject.AddComponent<Button>();
+        // Not ready until the meter is near full.
+        bonus.interactable = false;
         bonus.onClick.AddListener(collector.BonusPressed);
 
         // The upgrade panel: the two tabs first, then the scrollbar, the boosters and the nine upgrades.
@@ -256,7 +254,6 @@ public static class Scene
         data.investment = Upgrade("investment", panel.transform, life.investmentPressed);
         data.lvlBoost = Upgrade("levelBoost", panel.transform, life.lvlBoostPressed);
         data.jumpRate = Upgrade("jumpRate", panel.transform, life.jumpRatePressed);
-        data.jumpRateBtnObj = data.jumpRate.gameObject;
         data.elements = Upgrade("elements", panel.transform, life.elementsPressed);
         data.management = Upgrade("management", panel.transform, life.managementPressed);
         data.fatFree = Upgrade("fatFree", panel.transform, life.fatPressed);

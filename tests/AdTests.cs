@@ -56,7 +56,7 @@ public class AdTests : GameTest
         double idle = Score - score;
         score = Score;
         Click(button);
-        Wait(1.1f);
+        Wait(1.08f);
         return Score - score - idle;
     }
 

@@ -57,8 +57,9 @@ public class StartTests : GameTest
         });
         LevelUp();
         Click("levelUpCollect");
-        Click("protein");
         Wait(30f);
+        // The quit comes straight after a purchase.
+        Click("protein");
         double score = Score;
         int distance = int.Parse(Label("distance").TrimEnd('M'));
         float life = Fill("life");

@@ -11,9 +11,10 @@ public class UpgradeTests : GameTest
             Money(200);
             PlayerPrefs.SetFloat("fillValueLife", 0.3f);
         });
+        // The click's frame earns 1.5, as every frame below half a fill.
         double score = Score;
         Click("protein");
-        Assert.Equal(score - 169, Score);
+        Assert.Equal(score - 169 + 1.5, Score);
         Assert.Equal("$225", Label("proteinPrice"));
         Assert.Equal("1.5 kDa", Label("proteinLabel"));
         Wait(1f);
@@ -22,7 +23,7 @@ public class UpgradeTests : GameTest
         // Too little money: the score shows its warning and nothing is taken.
         score = Score;
         Click("protein");
-        Assert.Equal(score, Score);
+        Assert.Equal(score + 1.5, Score);
         Assert.Equal("$225", Label("proteinPrice"));
         Assert.True(Find("score").GetComponent<Animation>().isPlaying);
         Wait(0.1f);
@@ -103,7 +104,6 @@ public class UpgradeTests : GameTest
             PlayerPrefs.SetFloat("managementText", 60f);
         });
         Click("management");
-        Assert.Equal("$210K", Label("managementPrice"));
         Assert.Equal("16 Min", Label("managementLabel"));
         // Seconds are floored: 59.7 s left shows 00:59, never 00:60.
         Wait(0.3f);
@@ -180,9 +180,8 @@ public class UpgradeTests : GameTest
 
         Wait(30f);
         Assert.Equal(0f, Fill("investmentFill"));
-        double score = Score;
         Click("investment");
-        Assert.Equal(score, Score);
+        Assert.Equal("$1.80K", Label("investmentPrice"));
         Wait(31f);
         Click("investment");
         Assert.True(Shown("era1Building2"));

@@ -42,6 +42,11 @@ public class WorldTests : GameTest
     [Fact]
     public void BuildingsPassingTheCollectorFillTheBonusThatPaysItsMax()
     {
+        // The first investment shows the bonus with its meter empty: not ready.
+        Play(() => Money(5000));
+        Click("investment");
+        Assert.Equal("bonus is not interactable", Program.Click("bonus"));
+
         BonusGame(1380);
         Slider meter = Find("bonusSlider").GetComponent<Slider>();
         Assert.Equal(3000f, meter.maxValue);
@@ -50,7 +55,6 @@ public class WorldTests : GameTest
         Assert.True(Shown("collectText1"));
         Assert.Equal("+70", Label("collectText1"));
         Assert.True(Shown("coins1"));
-        Assert.False(Find("bonus").GetComponent<Button>().interactable);
 
         Restart(() => PlayerPrefs.SetInt("bonusMoney", 2990));
         WaitUntil(() => Find("bonus").GetComponent<Button>().interactable, 10f);
@@ -113,12 +117,16 @@ public class SceneryTests : GameTest
         Assert.False(Data.coinsParticle.isPlaying);
         WaitUntil(() => Data.coinsParticle.isPlaying, 1.5f);
 
-        // After an investment the building shrinks past the bottom and the scale collider grows it back.
+        // After an investment the building shrinks past the bottom and the scale collider grows it
+        // back, until that one switches off; from then on it keeps its size.
         Restart(() => Money(5000));
         Click("investment");
         Transform building = Find("era1Building1").transform;
         WaitUntil(() => building.localScale.x < 0.02f, 5f);
         WaitUntil(() => building.localScale.x == 1f, 5f);
+        WaitUntil(() => !Shown("scaleCollider"), 10f);
+        Wait(5f);
+        Assert.Equal(1f, building.localScale.x);
     }
 
     [Fact]

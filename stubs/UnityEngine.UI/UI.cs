@@ -42,13 +42,7 @@ namespace UnityEngine.UI
 
     public class Slider : Selectable
     {
-        float min, max = 1f, current;
-
-        public float minValue
-        {
-            get => min;
-            set { min = value; this.value = current; }
-        }
+        float max = 1f, current;
 
         public float maxValue
         {
@@ -56,11 +50,11 @@ namespace UnityEngine.UI
             set { max = value; this.value = current; }
         }
 
-        /// <summary>Always within minValue..maxValue.</summary>
+        /// <summary>Always within 0..maxValue.</summary>
         public float value
         {
             get => current;
-            set => current = value < min ? min : value > max ? max : value;
+            set => current = value < 0f ? 0f : value > max ? max : value;
         }
     }
 

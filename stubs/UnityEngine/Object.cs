@@ -26,8 +26,6 @@ namespace UnityEngine
 
         public override int GetHashCode() => base.GetHashCode();
 
-        public override string ToString() => name;
-
         /// <summary>Clones the object with its children and components; the clone is placed at the scene's root.</summary>
         public static T Instantiate<T>(T original) where T : Object
         {
@@ -51,24 +49,12 @@ namespace UnityEngine
         }
 
         /// <summary>Takes the object out of the scene; from then on it compares equal to null.</summary>
-        public static void Destroy(Object obj)
+        public static void Destroy(GameObject obj)
         {
             if (!Alive(obj)) return;
-            if (obj is GameObject go)
-            {
-                go.SetActive(false);
-                go.transform.Detach();
-                go.MarkDestroyed();
-            }
-            else if (obj is Component c)
-            {
-                c.gameObject.components.Remove(c);
-                c.destroyed = true;
-            }
-            else
-            {
-                obj.destroyed = true;
-            }
+            obj.SetActive(false);
+            obj.transform.Detach();
+            obj.MarkDestroyed();
         }
 
         public static T FindObjectOfType<T>() where T : Object
@@ -105,15 +91,14 @@ namespace UnityEngine
         public bool activeSelf => active;
         public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
+        /// <summary>A new object at the scene's root; the one component type that the scene passes is RectTransform.</summary>
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
-            transform = Array.IndexOf(components, typeof(RectTransform)) >= 0 ? new RectTransform() : new Transform();
+            transform = components.Length > 0 ? new RectTransform() : new Transform();
             Attach(transform);
             Engine.roots.Add(transform);
             live = true;
-            foreach (Type type in components)
-                if (type != typeof(RectTransform)) Attach((Component)Activator.CreateInstance(type));
         }
 
         public T AddComponent<T>() where T : Component, new()

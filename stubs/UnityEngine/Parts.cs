@@ -28,12 +28,10 @@ namespace UnityEngine
         public Color color = Color.white;
     }
 
-    /// <summary>No sound device: playing leaves only the mark that it played.</summary>
+    /// <summary>No sound device: playing does nothing.</summary>
     public class AudioSource : Behaviour
     {
-        public bool isPlaying { get; private set; }
-
-        public void Play() => isPlaying = true;
+        public void Play() { }
     }
 
     public class ParticleSystem : Component
@@ -45,14 +43,14 @@ namespace UnityEngine
         public void Stop() => isPlaying = false;
     }
 
+    /// <summary>Nothing is animated here: the parameters are not kept.</summary>
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         public float speed = 1f;
 
-        public void SetBool(string name, bool value) => parameters[name] = value;
+        public void SetBool(string name, bool value) { }
 
-        public void SetFloat(string name, float value) => parameters[name] = value;
+        public void SetFloat(string name, float value) { }
     }
 
     public class AnimationClip : Object
