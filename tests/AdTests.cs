@@ -55,6 +55,7 @@ public class AdTests : GameTest
         Wait(1.1f);
         double idle = Score - score;
         score = Score;
+        // The click runs a frame: with 54 more, as many frames as the idle window.
         Click(button);
         Wait(1.08f);
         return Score - score - idle;
