@@ -125,8 +125,9 @@ public static class Scene
                 fade.eraNum = era + 1;
                 fade.Lvlid = b + 1;
                 building.gameObject.AddComponent<tapBuilding>();
-                SpriteAt("roof", building.transform, 0f, 0.5f);
-                SpriteAt("walls", building.transform, 0f, 0f);
+                // Its parts are scaled out until it is bought.
+                SpriteAt("roof", building.transform, 0f, 0.5f).transform.localScale = Vector3.one * 0.01f;
+                SpriteAt("walls", building.transform, 0f, 0f).transform.localScale = Vector3.one * 0.01f;
                 building.gameObject.SetActive(false);
             }
             for (int g = 0; g < 4; g++)
@@ -152,6 +153,7 @@ public static class Scene
         collect.healParticle = Make("heal", runner.transform).AddComponent<ParticleSystem>();
         collect.insPoint1 = Make("spawn1", world, AroundPlanet(-40f)).transform;
         collect.insPoint1.gameObject.AddComponent<elementsRotation>();
+        collect.insPoint2 = Make("spawn2", world, AroundPlanet(-60f)).transform;
         collect.elements = new[] { Item("water", "Water", prefabs), Item("food", "Food", prefabs) };
         data.char1Sprites = Arts("char1_", 12);
         data.char2Sprites = Arts("char2_", 12);
@@ -187,7 +189,7 @@ public static class Scene
         for (int g = 0; g < 2; g++)
         {
             GameObject coins = Make("coins" + (g + 1), world);
-            for (int c = 0; c < 3; c++)
+            for (int c = 0; c < 11; c++)
             {
                 coinsMove coin = SpriteAt("coin", coins.transform, collector.transform.position).gameObject.AddComponent<coinsMove>();
                 coin.destination = coinBag.gameObject;
@@ -195,7 +197,7 @@ public static class Scene
                 coin.CoinSound = coinSound;
                 coin.position = collector.transform;
                 coin.parent = coins;
-                coin.isLastCoin = c == 2;
+                coin.isLastCoin = c == 10;
                 coin.end = new UnityEvent();
                 coin.end.AddListener(data.playCoinParticles);
             }
@@ -269,9 +271,9 @@ public static class Scene
         Btn("welcomeClose", data.welcmeScreen.transform, data.closeWelcomePanel);
         data.lvlUpPanel = RewardPanel("levelUp", canvas, life.levelUpCollectBtn, adsHandler.isLevelUpX2VidPressed);
         data.lvlUpCollectScoreText = data.lvlUpPanel.transform.GetChild(1).GetComponent<Text>();
-        for (int c = 0; c < 3; c++)
+        for (int c = 0; c < 11; c++)
         {
-            CoinsAnimation coin = Make("levelUpCoin" + (c + 1), data.lvlUpPanel.transform, -50f + 50f * c, 0f).AddComponent<CoinsAnimation>();
+            CoinsAnimation coin = Make("levelUpCoin" + (c + 1), data.lvlUpPanel.transform, -250f + 50f * c, 0f).AddComponent<CoinsAnimation>();
             coin.gameObject.AddComponent<Image>();
             coin.destination = scoreIcon.gameObject;
             coin.coindestination = scoreIcon;

@@ -87,11 +87,11 @@ public class CoinsAnimation : MonoBehaviour
 
     void destroy()
     {
-        // OnUpdate runs on every frame of this 0.1 s tween, so count rises per frame, not once per
-        // coin.
+        // count rises once per coin, when this 0.1 s tween completes, not on each of its frames.
         coindestination.transform.DOScale(Vector3.one, 0.1f).SetEase(Ease.Linear).OnUpdate(() => {
 
             coindestination.gameObject.GetComponent<RectTransform>().DOAnchorPos(position.anchoredPosition, 0);
+        }).OnComplete(() => {
 
             count++;
 

@@ -26,7 +26,7 @@ public class coinsMove : MonoBehaviour {
     public GameObject parent;
     public UnityEvent end;
     /// <summary>
-    /// Shared by all coins; endcoins fires the event once more than 10 updates have been counted.
+    /// Shared by all coins; endcoins fires the event once more than 10 coins have landed.
     /// </summary>
     static int count = 0;
     private Vector3[] path = new Vector3[2];
@@ -85,7 +85,7 @@ public class coinsMove : MonoBehaviour {
     {
 
         coindestination.transform.DOScale(new Vector3(0.25f, 0.25f, 0.25f), 0.1f).SetEase(Ease.Linear).
-            OnUpdate(() => {transform.position = position.position; count++; Invoke("endcoins", 1f); if (isLastCoin) { parent.SetActive(false); }});
+            OnUpdate(() => {transform.position = position.position; if (isLastCoin) { parent.SetActive(false); }}).OnComplete(() => { count++; Invoke("endcoins", 1f); });
     }
     void endcoins()
     {

@@ -43,7 +43,7 @@ public class elementsCollect : MonoBehaviour
         }
         else
         {
-            obj2 = Instantiate(elements[val - 1], insPoint1.position, insPoint1.rotation);
+            obj2 = Instantiate(elements[val - 1], insPoint2.position, insPoint2.rotation);
             obj2.SetParent(dataAssigner.instance.earthForElements);
         }
         // Picks up a changed timer limit, but only after the current spawn, so the new interval

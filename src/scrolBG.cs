@@ -17,8 +17,8 @@ public class scrolBG : MonoBehaviour
 
     void Update()
     {
-        // Uses fixedDeltaTime inside Update, so movement is per frame rather than per second.
-        transform.Translate(new Vector3(1,0,0) * speed * Time.fixedDeltaTime);
+        // Moves speed units a second, whatever the frame rate.
+        transform.Translate(new Vector3(1,0,0) * speed * Time.deltaTime);
         // Once past x 9.05 the sprite jumps back to the fixed start position, looping the
         // background.
         if (transform.position.x >= 9.05f)

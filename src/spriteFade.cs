@@ -7,8 +7,8 @@ public class spriteFade : MonoBehaviour
     public int Lvlid;
     public int eraNum;
     /// <summary>
-    /// Awake runs before the first OnEnable. An upgrade first recorded by that OnEnable only
-    /// appears at full scale the next time the object wakes.
+    /// Awake runs before the first OnEnable: an upgrade bought before shows at once, and one
+    /// first recorded by that OnEnable scales in there.
     /// </summary>
     void Awake()
     {
@@ -22,38 +22,44 @@ public class spriteFade : MonoBehaviour
 
     void fadeInOnInvestment()
     {
-            // Only the key "Era{eraNum}Upg{Lvlid}" is set, for example era 2 and Lvlid 3 set
-            // "Era2Upg3". Eras outside 1–4 or ids outside 1–3 change nothing.
+            // The key "Era{eraNum}Upg{Lvlid}" is set and the children scale in, for example era 2
+            // and Lvlid 3 set "Era2Upg3". Eras outside 1–4 or ids outside 1–3 change nothing.
             if (eraNum == 1 && PlayerPrefs.GetInt("Era1Upg1") == 0 && Lvlid == 1)
             {
                PlayerPrefs.SetInt("Era1Upg1", 1);
+               scaleIn(1f);
 
         }
 
         else if (eraNum == 1 && PlayerPrefs.GetInt("Era1Upg2") == 0 && Lvlid == 2)
         {
             PlayerPrefs.SetInt("Era1Upg2", 1);
+            scaleIn(1f);
 
         }
         else if (eraNum == 1 && PlayerPrefs.GetInt("Era1Upg3") == 0 && Lvlid == 3)
         {
             PlayerPrefs.SetInt("Era1Upg3", 1);
+            scaleIn(1f);
 
         }
             //era2
         else if (eraNum == 2 && PlayerPrefs.GetInt("Era2Upg1") == 0 && Lvlid == 1)
         {
             PlayerPrefs.SetInt("Era2Upg1", 1);
+            scaleIn(1f);
 
         }
         else if (eraNum == 2 && PlayerPrefs.GetInt("Era2Upg2") == 0 && Lvlid == 2)
         {
             PlayerPrefs.SetInt("Era2Upg2", 1);
+            scaleIn(1f);
 
         }
         else if (eraNum == 2 && PlayerPrefs.GetInt("Era2Upg3") == 0 && Lvlid == 3)
         {
             PlayerPrefs.SetInt("Era2Upg3", 1);
+            scaleIn(1f);
 
         }
 
@@ -61,33 +67,39 @@ public class spriteFade : MonoBehaviour
             else if (eraNum == 3 && PlayerPrefs.GetInt("Era3Upg1") == 0 && Lvlid == 1)
             {
                PlayerPrefs.SetInt("Era3Upg1", 1);
+               scaleIn(1f);
 
         }
 
         else if (eraNum == 3 && PlayerPrefs.GetInt("Era3Upg2") == 0 && Lvlid == 2)
         {
            PlayerPrefs.SetInt("Era3Upg2", 1);
+           scaleIn(1f);
 
         }
         else if (eraNum == 3 && PlayerPrefs.GetInt("Era3Upg3") == 0 && Lvlid == 3)
         {
             PlayerPrefs.SetInt("Era3Upg3", 1);
+            scaleIn(1f);
 
         }
             //Era4
             else if (eraNum == 4 && PlayerPrefs.GetInt("Era4Upg1") == 0 && Lvlid == 1)
             {
                PlayerPrefs.SetInt("Era4Upg1", 1);
+               scaleIn(1f);
 
         }
         else if (eraNum == 4 && PlayerPrefs.GetInt("Era4Upg2") == 0 && Lvlid == 2)
         {
            PlayerPrefs.SetInt("Era4Upg2", 1);
+           scaleIn(1f);
 
         }
         else if (eraNum == 4 && PlayerPrefs.GetInt("Era4Upg3") == 0 && Lvlid == 3)
         {
             PlayerPrefs.SetInt("Era4Upg3", 1);
+            scaleIn(1f);
 
         }
 

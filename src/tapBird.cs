@@ -16,12 +16,14 @@ public class tapBird : MonoBehaviour
 
     //privats
     int amountToAdd;
+    bool isTapped;
 
     void OnEnable()
     {
         
         // Resets scale on each enable, since a tap shrinks it to 0.1 before disabling.
         gameObject.transform.DOScale(.25f, .01f);    
+        isTapped = false;
         
     }
 
@@ -53,6 +55,9 @@ public class tapBird : MonoBehaviour
     void OnMouseDown()
     {
 
+        // A bird pays once: further taps during its shrink are ignored.
+        if (isTapped) return;
+        isTapped = true;
 
         dataAssigner.instance.coinsParticle.Play();
 

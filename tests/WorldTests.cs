@@ -91,6 +91,9 @@ public class WorldTests : GameTest
         double score = Score;
         Tap("bird1");
         Assert.Equal("+1500", Find("floatingText(Clone)").GetComponent<TextMeshPro>().text);
+        // A second tap while it shrinks pays nothing more.
+        Wait(0.1f);
+        Tap("bird1");
         Wait(1.1f);
         Assert.False(Shown("bird1"));
         Assert.InRange(Score - score, 1500, 1500 + 300);
@@ -102,31 +105,46 @@ public class SceneryTests : GameTest
     [Fact]
     public void CoinsFlyToTheBagPopUpsHideAndTheCollidersScaleTheBuildings()
     {
+        // After the first investment the building's parts scale in; it shrinks past the bottom and
+        // the scale collider grows it back, until that one switches off; from then on it keeps its size.
         Play(() =>
         {
-            PlayerPrefs.SetInt("investmentCounter", 1);
+            Money(5000);
             PlayerPrefs.SetFloat("earthSpeed", 20f);
         });
+        Click("investment");
+        Transform building = Find("era1Building1").transform;
+        WaitUntil(() => building.GetChild(0).localScale.x > 0.99f, 1.1f);
+        WaitUntil(() => building.localScale.x < 0.02f, 5f);
+        WaitUntil(() => building.localScale.x == 1f, 5f);
+        WaitUntil(() => !Shown("scaleCollider"), 10f);
+        Wait(5f);
+        Assert.Equal(1f, building.localScale.x);
+
+        Restart();
         WaitUntil(() => Shown("coins1"), 5f);
         Assert.True(Shown("collectText1"));
-        SpriteRenderer coin = Find("coins1").transform.GetChild(2).GetComponent<SpriteRenderer>();
-        WaitUntil(() => !coin.enabled, 2f);
+        SpriteRenderer coin = Find("coins1").transform.GetChild(10).GetComponent<SpriteRenderer>();
+        WaitUntil(() => !coin.enabled, 3f);
         Assert.InRange((coin.transform.position - Find("coinBag").transform.position).magnitude, 0f, 0.01f);
         Assert.False(Shown("collectText1"));
         WaitUntil(() => !Shown("coins1"), 1f);
         Assert.False(Data.coinsParticle.isPlaying);
         WaitUntil(() => Data.coinsParticle.isPlaying, 1.5f);
 
-        // After an investment the building shrinks past the bottom and the scale collider grows it
-        // back, until that one switches off; from then on it keeps its size.
-        Restart(() => Money(5000));
-        Click("investment");
-        Transform building = Find("era1Building1").transform;
-        WaitUntil(() => building.localScale.x < 0.02f, 5f);
-        WaitUntil(() => building.localScale.x == 1f, 5f);
-        WaitUntil(() => !Shown("scaleCollider"), 10f);
-        Wait(5f);
-        Assert.Equal(1f, building.localScale.x);
+        // With three buildings the bursts overlap; each still ends once.
+        Restart(() => PlayerPrefs.SetInt("investmentCounter", 3));
+        GameObject[] groups = Object.FindObjectOfType<coinCollector>().coinShow;
+        int ends = 0, bursts = 0;
+        foreach (GameObject group in groups)
+            for (int c = 0; c < group.transform.childCount; c++) group.transform.GetChild(c).GetComponent<coinsMove>().end.AddListener(() => ends++);
+        for (float t = 0f; t < 10f; t += Time.deltaTime)
+        {
+            bool[] shown = { groups[0].activeSelf, groups[1].activeSelf };
+            Engine.Frame();
+            for (int g = 0; g < 2; g++) if (groups[g].activeSelf && !shown[g]) bursts++;
+        }
+        Assert.InRange(ends, bursts - 1, bursts);
     }
 
     [Fact]
@@ -134,8 +152,8 @@ public class SceneryTests : GameTest
     {
         Play(() => PlayerPrefs.SetFloat("levelFill", 199f));
         LevelUp();
-        Image coin = Find("levelUpCoin3").GetComponent<Image>();
-        WaitUntil(() => !coin.enabled, 2f);
+        Image coin = Find("levelUpCoin11").GetComponent<Image>();
+        WaitUntil(() => !coin.enabled, 3f);
         Assert.InRange((coin.transform.position - Find("ScoreIcon").transform.position).magnitude, 0f, 0.01f);
         Assert.False(Data.coinsParticle.isPlaying);
         WaitUntil(() => Data.coinsParticle.isPlaying, 1.5f);

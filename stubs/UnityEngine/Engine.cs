@@ -217,9 +217,8 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float fixedDeltaTime => 0.02f;
-        public static float deltaTime => fixedDeltaTime;
-        public static float time => Engine.frameCount * fixedDeltaTime;
+        public static float deltaTime => 0.02f;
+        public static float time => Engine.frameCount * deltaTime;
     }
 
     public static class Debug
