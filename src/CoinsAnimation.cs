@@ -72,7 +72,6 @@ public class CoinsAnimation : MonoBehaviour
         coindestination.transform.DOShakeScale(0.01f, 1, 10, 90, true).OnComplete(destroy);
 
         check = true;
-        int count = final;
        CoinSound.Play();
 
 

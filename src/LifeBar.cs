@@ -640,7 +640,7 @@ public class LifeBar : MonoBehaviour
             dataAssigner.instance.jumpRateFillProg.fillAmount = Mathf.InverseLerp(
                 PlayerPrefs.GetInt("jumpRateTextInt") - 3,
                 PlayerPrefs.GetInt("jumpRateTextInt") +1,
-                (float)PlayerPrefs.GetInt("levelNo"));
+                PlayerPrefs.GetInt("levelNo"));
         }
     }
 
@@ -982,8 +982,7 @@ public class LifeBar : MonoBehaviour
             score = score - PlayerPrefs.GetInt("levelBoostPrice");
             // The price grows by 2.5 times and is truncated to int; each purchase also adds 0.01
             // to the saved distance speed.
-            float test = PlayerPrefs.GetInt("levelBoostPrice") * 2.5f;
-            PlayerPrefs.SetInt("levelBoostPrice", (int)test);
+            PlayerPrefs.SetInt("levelBoostPrice", (int)(PlayerPrefs.GetInt("levelBoostPrice") * 2.5f));
             // The level step is cut by the percent the label showed, before it is raised.
             lvlBar.fasterLvl();
             earth.rotationInc();

@@ -31,7 +31,7 @@ public class OfflineTimeManager : MonoBehaviour
         ulong CurrentTime = (ulong)DateTime.Now.Ticks;
         ulong timeDifference = CurrentTime - lastSavedTime;
         // Integer division drops the partial second before the value becomes a float.
-        timeInSeconds = (float)(timeDifference / (ulong)System.TimeSpan.TicksPerSecond);
+        timeInSeconds = timeDifference / (ulong)System.TimeSpan.TicksPerSecond;
         offlineEarning();
 
         // "test" is set only after this check, so the panel never shows on the first run. It also

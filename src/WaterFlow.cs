@@ -18,7 +18,7 @@ using UnityEngine;
             float u = Time.time * m_SpeedU;
             float v = Time.time * m_SpeedV;
 
-            if ((Object)GetComponent<Renderer>())
+            if (GetComponent<Renderer>())
             {
                 // Accessing .material creates a per-renderer material instance.
                 GetComponent<Renderer>().material.mainTextureOffset = new Vector2(u, v);

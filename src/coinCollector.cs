@@ -221,8 +221,7 @@ public class coinCollector : MonoBehaviour
         dataAssigner.instance.bonusPanel.SetActive(false);
         dataAssigner.instance.playCoinParticles();
         // Doubled before the int cast. Example: 2000 becomes 4000.
-        double i = collectMoney * 2;
-        LifeBar.instance.setScore(((int)i), false);
+        LifeBar.instance.setScore((int)(collectMoney * 2), false);
         bonusFillImg.fillAmount = 0;
     }
     #endregion

@@ -70,7 +70,6 @@ public class coinsMove : MonoBehaviour {
         GetComponent<SpriteRenderer>().enabled = false;
         coindestination.transform.DOShakeScale(0.01f, 1, 10).OnComplete(destroy);
         check = true;
-        int i = final;
         CoinSound.Play();
         
     }

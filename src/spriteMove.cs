@@ -18,8 +18,6 @@ public class spriteMove : MonoBehaviour
         if (col.gameObject.CompareTag("Upgrade"))
         {
 
-            Vector3 selfbasedScale = new Vector3(col.transform.localScale.x , col.transform.localScale.y - 1, col.transform.localScale.z);
-
             // An Upgrade entering this trigger shrinks to 0.01 scale over half a second.
             col.transform.DOScale(0.01f , 0.5f); 
         }

@@ -76,7 +76,7 @@ public class tapBird : MonoBehaviour
         transform.DOScale(.1f, .5f).OnComplete(()=>   { gameObject.SetActive(false); });
 
         // The text is unparented, so local position equals world position here.
-        spawnObj.transform.localPosition = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+        spawnObj.transform.localPosition = transform.position;
 
 
         spawnObj.transform.DOMoveY(2, .5f).OnComplete(() => { Destroy(spawnObj); });
