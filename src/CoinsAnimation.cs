@@ -34,8 +34,8 @@ public class CoinsAnimation : MonoBehaviour
 
 
         // Snaps the scale to zero at once, then bounces it to full size over half a second.
-        transform.gameObject.transform.DOScale(new Vector3(0f, 0f, 0f), 0f);
-        transform.gameObject.transform.DOScale(new Vector3(1f, 1f, 1f), .5f).SetEase(Ease.OutBounce);
+        transform.gameObject.transform.DOScale(Vector3.zero, 0f);
+        transform.gameObject.transform.DOScale(Vector3.one, .5f).SetEase(Ease.OutBounce);
         check = false;
         // delay is static. Coins enabled in the same frame all reset it to 0.1, then each path
         // adds 0.1, which staggers them as 0.1, 0.2, 0.3.

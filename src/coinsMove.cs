@@ -33,7 +33,7 @@ public class coinsMove : MonoBehaviour {
     void OnEnable()
     {
         // Snaps to zero scale at once so the bounce starts from nothing.
-        transform.DOScale(new Vector3(0f, 0f, 0f), 0f);
+        transform.DOScale(Vector3.zero, 0f);
 
         transform.DOScale(new Vector3(0.3f, 0.3f, 0.3f), 0.7f)
             .SetEase(Ease.OutBounce);

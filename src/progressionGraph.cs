@@ -72,7 +72,7 @@ public class progressionGraph : MonoBehaviour
     void OnDisable()
     {
        // Resets the prompt so the next enable starts hidden and unscaled.
-       tapToCont.transform.localScale = new Vector3(1, 1, 1);
+       tapToCont.transform.localScale = Vector3.one;
         tapToCont.SetActive(false);
         tapToCont.GetComponent<Animation>().enabled = false;
     }

@@ -18,7 +18,7 @@ public class scrolBG : MonoBehaviour
     void Update()
     {
         // Moves speed units a second, whatever the frame rate.
-        transform.Translate(new Vector3(1,0,0) * speed * Time.deltaTime);
+        transform.Translate(Vector3.right * speed * Time.deltaTime);
         // Once past x 9.05 the sprite jumps back to the fixed start position, looping the
         // background.
         if (transform.position.x >= 9.05f)
