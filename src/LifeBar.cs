@@ -48,9 +48,9 @@ public class LifeBar : MonoBehaviour
     internal bool fillControlForTutorial;
     internal bool welcmeControlFlag;
 
-    float num = 0f, energyParam, protienParam;
+    float scoreInc = 0f, energyParam, protienParam;
     
-    Sprite slowFaceShow;
+    Sprite fastFaceShow;
     bool controlSlowSprite = false;
 
     Color redColor;
@@ -322,21 +322,21 @@ public class LifeBar : MonoBehaviour
         int counter = PlayerPrefs.GetInt("levelNo");
         if (counter % 20 <= 5 && counter % 20 >= 1)
         {
-            slowFaceShow = dataAssigner.instance.char1Sprites[0];
+            fastFaceShow = dataAssigner.instance.char1Sprites[0];
         }
         else if (counter % 20 > 5 && counter % 20 < 11)
         {
-            slowFaceShow = dataAssigner.instance.char2Sprites[0];
+            fastFaceShow = dataAssigner.instance.char2Sprites[0];
         }
         else if (counter % 20 > 10 && counter % 20 < 16)
         {
-            slowFaceShow = dataAssigner.instance.char3Sprites[0];
+            fastFaceShow = dataAssigner.instance.char3Sprites[0];
         }
         else if (counter % 20 > 15 || counter%20==0)
         {
-            slowFaceShow = dataAssigner.instance.char4Sprites[0];
+            fastFaceShow = dataAssigner.instance.char4Sprites[0];
         }
-        return slowFaceShow;
+        return fastFaceShow;
     }
 
     /// <summary>
@@ -545,11 +545,11 @@ public class LifeBar : MonoBehaviour
             if(LifeFillImg.fillAmount > 0.5f)
             {
                 testDistance += distanceSpeed * LifeFillImg.fillAmount;
-                num = LifeFillImg.fillAmount * fillMul;
+                scoreInc = LifeFillImg.fillAmount * fillMul;
             }
             else
             {
-                num = (fillMul * 0.5f);
+                scoreInc = (fillMul * 0.5f);
                 testDistance += distanceSpeed * 0.5f;
             }
         }
@@ -557,17 +557,17 @@ public class LifeBar : MonoBehaviour
 
             // While energy is active, distance speed gets a small flat bonus and income is doubled
             // by energyPressedMultiplier.
-            float dummDist = distanceSpeed + energyPressedDisMul;
+            float energyDistSpeed = distanceSpeed + energyPressedDisMul;
             if(LifeFillImg.fillAmount>0.5f)
             {
 
-                 num = energyPressedMultiplier * LifeFillImg.fillAmount * fillMul;
-                testDistance += dummDist * LifeFillImg.fillAmount;
+                 scoreInc = energyPressedMultiplier * LifeFillImg.fillAmount * fillMul;
+                testDistance += energyDistSpeed * LifeFillImg.fillAmount;
             }
             else
             {
-                  num = energyPressedMultiplier *  fillMul * .5f;
-                testDistance += dummDist * 0.5f;
+                  scoreInc = energyPressedMultiplier *  fillMul * .5f;
+                testDistance += energyDistSpeed * 0.5f;
             }
            
             energyTimer -= Time.deltaTime;
@@ -587,7 +587,7 @@ public class LifeBar : MonoBehaviour
 
         // Boosts add a flat 1 (X2) or 2 (X3) per step on top of the fill-based income, and both
         // stack if both are active.
-        score += num;
+        score += scoreInc;
         if (isBoostPressedX2)
         {
             score = score + 1;

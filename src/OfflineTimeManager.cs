@@ -10,7 +10,7 @@ public class OfflineTimeManager : MonoBehaviour
     ulong lastSavedTime;
     float timeInSeconds;
     int earning;
-    bool flag;
+    bool offlinePanelFlag;
     string lastSavedTimeString;
 
     // Start is called before the first frame update
@@ -54,9 +54,9 @@ public class OfflineTimeManager : MonoBehaviour
     {
         yield return new WaitForSeconds(time);
         dataAssigner.instance.offlineBonusPanel.SetActive(true);
-        // While flag is set, saveVal keeps the earlier close time, so unclaimed time keeps
-        // counting from the original close.
-        flag = true;
+        // While offlinePanelFlag is set, saveVal keeps the earlier close time, so unclaimed
+        // time keeps counting from the original close.
+        offlinePanelFlag = true;
         dataAssigner.instance.offlineBonusPanel.transform.GetChild(1).GetComponent<Text>().text = ("$" + earning.ToString());
 
     }
@@ -84,7 +84,7 @@ public class OfflineTimeManager : MonoBehaviour
         // Stops the looping animation on child 2 and restores its scale before hiding the panel.
         dataAssigner.instance.offlineBonusPanel.transform.GetChild(2).GetComponent<Animation>().Stop();
         dataAssigner.instance.offlineBonusPanel.transform.GetChild(2).transform.localScale = Vector3.one;
-        flag = false;
+        offlinePanelFlag = false;
         dataAssigner.instance.offlineBonusPanel.SetActive(false);
         dataAssigner.instance.playCoinParticles();
         //changing the value from UI
@@ -96,7 +96,7 @@ public class OfflineTimeManager : MonoBehaviour
     {
         dataAssigner.instance.offlineBonusPanel.transform.GetChild(2).GetComponent<Animation>().Stop();
         dataAssigner.instance.offlineBonusPanel.transform.GetChild(2).transform.localScale = Vector3.one;
-        flag = false;
+        offlinePanelFlag = false;
         dataAssigner.instance.offlineBonusPanel.SetActive(false);
         dataAssigner.instance.playCoinParticles();
         // Pays twice the computed earning, for example 1800 becomes 3600.
@@ -109,7 +109,7 @@ public class OfflineTimeManager : MonoBehaviour
 
     internal void saveVal()
     {
-        if (!(flag))
+        if (!(offlinePanelFlag))
         {
             PlayerPrefs.SetString("appCloseTime",  ((ulong)DateTime.Now.Ticks).ToString());
         }

@@ -20,7 +20,7 @@ public class coinCollector : MonoBehaviour
 
     GameObject greyBg;
     int addMoneyParam;
-    bool flag;
+    bool bonusPanelFlag;
     bool birdFlag;
     float collectMoney;
     // Use this for initialization
@@ -47,7 +47,7 @@ public class coinCollector : MonoBehaviour
         {
             // While the bonus panel is open no money is added, but the fill image is still
             // refreshed.
-            if (!flag)
+            if (!bonusPanelFlag)
             {
                 addMoney();
                 // Two popup slots alternate so a second touch can show while the first is still
@@ -78,8 +78,8 @@ public class coinCollector : MonoBehaviour
     void fillImg()
     {
         // Example: value 600 with max 1200 gives a fill of 0.5.
-        float i = bonusFillSlider.value / bonusFillSlider.maxValue;
-        bonusFillImg.fillAmount = i;
+        float fill = bonusFillSlider.value / bonusFillSlider.maxValue;
+        bonusFillImg.fillAmount = fill;
     }
 
     void addMoney()
@@ -161,7 +161,7 @@ public class coinCollector : MonoBehaviour
             && !dataAssigner.instance.offlineBonusPanel.activeSelf
             && !dataAssigner.instance.lvlProgGraph.activeSelf)
         {
-            flag = true;
+            bonusPanelFlag = true;
             dataAssigner.instance.bonusPanel.SetActive(true);
             // Captured before the reset below, which may change maxValue when the investment prefs
             // have changed.
@@ -203,7 +203,7 @@ public class coinCollector : MonoBehaviour
     /// </summary>
     public void BonusCollectPressed()
     {
-        flag = false;
+        bonusPanelFlag = false;
         dataAssigner.instance.bonusPanel.transform.GetChild(2).GetComponent<Animation>().Stop();
         dataAssigner.instance.bonusPanel.transform.GetChild(2).localScale = Vector3.one;
         dataAssigner.instance.bonusPanel.SetActive(false);
@@ -215,7 +215,7 @@ public class coinCollector : MonoBehaviour
 
     public void Bonus2XPressed()
     {
-        flag = false;
+        bonusPanelFlag = false;
         dataAssigner.instance.bonusPanel.transform.GetChild(2).GetComponent<Animation>().Stop();
         dataAssigner.instance.bonusPanel.transform.GetChild(2).localScale = Vector3.one;
         dataAssigner.instance.bonusPanel.SetActive(false);

@@ -335,20 +335,20 @@ public class dataAssigner : MonoBehaviour
     /// </summary>
     public void managementTimeSet(float val, Text txt)
     {
-        float v1 = Mathf.Floor(val / 60f);
+        float minutes = Mathf.Floor(val / 60f);
         // Negative input is clamped to show "0 Min".
-        if (v1 <= 0f)
+        if (minutes <= 0f)
         {
-            v1 = 0f;
+            minutes = 0f;
         }
-        if (v1 <= 60f)
+        if (minutes <= 60f)
         {
-            txt.text = v1.ToString() + " Min";
+            txt.text = minutes.ToString() + " Min";
         }
         else
         {
-            float v2 = val / 3600f;
-            txt.text = v2.ToString() + " Hr";
+            float hours = val / 3600f;
+            txt.text = hours.ToString() + " Hr";
         }
 
     }

@@ -25,11 +25,11 @@ public class progressionGraph : MonoBehaviour
      void checkProgression()
      {
 
-        int k = PlayerPrefs.GetInt("levelNo");
+        int lvlNo = PlayerPrefs.GetInt("levelNo");
 
         // Each bar animates over 2 s only once, when levelNo is exactly 6, 11 or 16. Its Prog key
         // then stays 1, so later enables fill it almost instantly.
-        if (PlayerPrefs.GetInt("Prog1")==0 && k==6 )
+        if (PlayerPrefs.GetInt("Prog1")==0 && lvlNo==6 )
         {
             transform.GetChild(0).GetComponent<Image>().DOFillAmount(1,2f).OnComplete(tapToContinue);
             PlayerPrefs.SetInt("Prog1", 1);
@@ -40,7 +40,7 @@ public class progressionGraph : MonoBehaviour
             transform.GetChild(0).GetComponent<Image>().DOFillAmount(1,.01f);
 
         }
-        if (PlayerPrefs.GetInt("Prog2") == 0 && k == 11)
+        if (PlayerPrefs.GetInt("Prog2") == 0 && lvlNo == 11)
         {
             transform.GetChild(1).GetComponent<Image>().DOFillAmount(1, 2f).OnComplete(tapToContinue);
             PlayerPrefs.SetInt("Prog2", 1);
@@ -50,7 +50,7 @@ public class progressionGraph : MonoBehaviour
             transform.GetChild(1).GetComponent<Image>().DOFillAmount(1, .01f);
 
         }
-        if (PlayerPrefs.GetInt("Prog3") == 0 && k == 16)
+        if (PlayerPrefs.GetInt("Prog3") == 0 && lvlNo == 16)
         {
             transform.GetChild(2).GetComponent<Image>().DOFillAmount(1, 2f).OnComplete(tapToContinue);
             PlayerPrefs.SetInt("Prog3", 1);
@@ -62,7 +62,7 @@ public class progressionGraph : MonoBehaviour
         }
 
         // Above level 20 the prompt shows at once, without waiting for a fill to finish.
-        if(k>20)
+        if(lvlNo>20)
         {
             tapToContinue();
         }

@@ -21,9 +21,9 @@ using UnityEngine.UI;
         private GameObject upgradeBtn;
         private float time;
         private float lerpVal;
-        private bool flag;
-        private bool flag1;
-        private bool flag2;
+        private bool boosterScrolFlag;
+        private bool upgradesScrolFlag;
+        private bool tutorialScrolFlag;
         private bool scMoveFlag;
 
 
@@ -48,7 +48,7 @@ using UnityEngine.UI;
 
         void Update()
         {
-            if (flag)
+            if (boosterScrolFlag)
             {
                 time += Time.deltaTime;
                 // Lerp uses accumulated time as t, so the value reaches lerpVal once time hits 1;
@@ -57,13 +57,13 @@ using UnityEngine.UI;
                 scrolBar.value = Mathf.Lerp(scrolBar.value, lerpVal, time);
 
             }
-            if (flag1)
+            if (upgradesScrolFlag)
             {
                 time += Time.deltaTime;
                 scrolBar.value = Mathf.Lerp(scrolBar.value, lerpVal, time);
 
             }
-            if (flag2)
+            if (tutorialScrolFlag)
             {
                 time += Time.deltaTime;
                 scrolBar.value = Mathf.Lerp(scrolBar.value, lerpVal, time);
@@ -72,9 +72,9 @@ using UnityEngine.UI;
             // it.
             if (time > .5f)
             {
-                flag = false;
-                flag1 = false;
-                flag2 = false;
+                boosterScrolFlag = false;
+                upgradesScrolFlag = false;
+                tutorialScrolFlag = false;
                 time = 0;
             }
 
@@ -100,7 +100,7 @@ using UnityEngine.UI;
         public void boosterScrol(float scValue)
         {
             lerpVal = scValue;
-            flag = true;
+            boosterScrolFlag = true;
         boosterBtn.GetComponent<Image>().sprite = pressedSprites[0];
         upgradeBtn.GetComponent<Image>().sprite = unPressedSprites[1];
 
@@ -113,7 +113,7 @@ using UnityEngine.UI;
         boosterBtn.GetComponent<Image>().sprite = unPressedSprites[0];
 
         lerpVal = scValue;
-        flag1 = true;
+        upgradesScrolFlag = true;
 
        
     }
@@ -122,7 +122,7 @@ using UnityEngine.UI;
     {
 
         lerpVal = val;
-        flag2 = true;
+        tutorialScrolFlag = true;
 
     }
 

@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public  class weatherSystem : MonoBehaviour
 {
-    private bool flag;
+    private bool flagGround;
     private bool flagSky1;
     public SpriteRenderer img1;
     public SpriteRenderer img2;
@@ -179,26 +179,26 @@ public  class weatherSystem : MonoBehaviour
         {
             img1 = dataAssigner.instance.grounds[0];
             img2 = dataAssigner.instance.grounds[1];
-            flag = true;
+            flagGround = true;
         }else if ((lvlNo % 5) == 0)
         {
             img1 = dataAssigner.instance.grounds[1];
             img2 = dataAssigner.instance.grounds[2];
-            flag = true;
+            flagGround = true;
         }
         else  if ((lvlNo % 5) == 1)
         {
             img1 = dataAssigner.instance.grounds[2];
             img2 = dataAssigner.instance.grounds[0];
-            flag = true;
+            flagGround = true;
         }
          
 
-        if (flag == true)
+        if (flagGround == true)
         {
             img1.DOFade(0, 1).SetEase(Ease.Linear);
             img2.DOFade(1, 1).SetEase(Ease.Linear);
-            flag = false;
+            flagGround = false;
         }
 
     }
